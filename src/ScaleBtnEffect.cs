@@ -1,0 +1,3 @@
+// The same pulse as ButtonEffect, on the sofa that matches the sample.
+public class ScaleBtnEffect : ButtonEffect {
+}
