@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour {
 	public enum EaseType { linear, easeOutBounce }
-	public enum LoopType { none, pingPong }
+	public enum LoopType { pingPong }
 
 	Hashtable args;
 	bool scale;
