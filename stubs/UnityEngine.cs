@@ -136,16 +136,16 @@ namespace UnityEngine {
 						m.started = true;
 					}
 				}
-				foreach (var i in invokes.Where(i => i.Item1 <= Time.frameCount).ToList()) {
-					invokes.Remove(i);
-					Call(i.Item2, i.Item3, null);
+				foreach (var invoke in invokes.Where(i => i.Item1 <= Time.frameCount).ToList()) {
+					invokes.Remove(invoke);
+					Call(invoke.Item2, invoke.Item3, null);
 				}
 			}
 		}
 
 		internal static void Call (MonoBehaviour m, string methodName, object value) {
-			MethodInfo f = m.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (f != null) f.Invoke(m, f.GetParameters().Length == 0 ? null : new[] { value });
+			MethodInfo method = m.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (method != null) method.Invoke(m, method.GetParameters().Length == 0 ? null : new[] { value });
 		}
 	}
 }
