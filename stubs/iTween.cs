@@ -31,7 +31,7 @@ public class iTween : MonoBehaviour {
 		while (target.GetComponent<iTween>() != null) Destroy(target.GetComponent<iTween>());
 	}
 
-	float Get (string key, float value) { return args.Contains(key) ? Convert.ToSingle(args[key]) : value; }
+	float Get (string key, float fallback) { return args.Contains(key) ? Convert.ToSingle(args[key]) : fallback; }
 
 	void Start () {
 		from = scale ? transform.localScale : transform.position;
